@@ -191,17 +191,17 @@ namespace Core.SqlLite.Code
         /// </summary>
         private static SQLiteConnection getConnection(string pathToSkypeDb)
         {
-            pathToSkypeDb = pathToSkypeDb.ToUpper();
+            var key = pathToSkypeDb.ToUpper();
             SQLiteConnection conn = null;
-            if (!_connectionStorage.ContainsKey(pathToSkypeDb))
+            if (!_connectionStorage.ContainsKey(key))
             {
                 conn = new SQLiteConnection(String.Format("Data Source={0}", pathToSkypeDb));
                 conn.Open();
 
-                _connectionStorage.Add(pathToSkypeDb, conn);
+                _connectionStorage.Add(key, conn);
             }
 
-            return _connectionStorage[pathToSkypeDb];
+            return _connectionStorage[key];
         }
 
         private static void _removeConnectionIfExists(string path)

@@ -108,7 +108,7 @@ namespace DeleteSkypeHistory.BusinessObjects
 
         public ApplicationEnum Application
         {
-            get { return ApplicationEnum.DeleteSkypeHistory; }
+            get { return ApplicationEnum.DeleteSkypeHistory_StandardEdition; }
         }
 
         public string ApplicationName

@@ -155,7 +155,7 @@ namespace DeleteSkypeHistory.UIElements
             //for messages from contact, make the User name colored with blue
             if (e.ColumnIndex == 0 && item.MessageObject != null && !string.IsNullOrEmpty(item.MessageObject.Message) && item.MessageObject.Contact != null && item.MessageObject.Contact.SkypeName != this._data.SkypeLogin.LoginName)
             {
-                e.CellStyle.ForeColor = Color.FromArgb(0x78CA);
+                e.CellStyle.ForeColor = Color.FromArgb(255, Color.FromArgb(0x78CA));
             }
         }
 

@@ -10,7 +10,6 @@ namespace DeleteSkypeHistory.UIElements
 	using DataObjects;
 	using Enums;
 	using Interfaces;
-	using Main;
 	using Core.Code;
 	using Core.SqlLite.DbBL;
 
@@ -221,27 +220,27 @@ namespace DeleteSkypeHistory.UIElements
 			EnumSocialMedia socialMedia = default(EnumSocialMedia);
 			if (sender.Equals(this.btnEmail))
 			{
-				socialMedia = EnumSocialMedia.Email;
+				socialMedia = EnumSocialMedia.email;
 			}
 			else if (sender.Equals(this.btnFacebook))
 			{
-				socialMedia = EnumSocialMedia.Facebook;
+				socialMedia = EnumSocialMedia.facebook;
 			}
 			else if (sender.Equals(this.btnGooglePlus))
 			{
-				socialMedia = EnumSocialMedia.GooglePlus;
+				socialMedia = EnumSocialMedia.googleplus;
 			}
 			else if (sender.Equals(this.btnLinkedIn))
 			{
-				socialMedia = EnumSocialMedia.LinkedIn;
+				socialMedia = EnumSocialMedia.linkedin;
 			}
 			else if (sender.Equals(this.btnTwitter))
 			{
-				socialMedia = EnumSocialMedia.Twitter;
+				socialMedia = EnumSocialMedia.twitter;
 			}
 			else if (sender.Equals(this.btnPinterest))
 			{
-				socialMedia = EnumSocialMedia.Pinterest;
+				socialMedia = EnumSocialMedia.pinterest;
 			}
 
 			string url = WebHelper.Instance.TryAddParam(ApplicationValues.Instance.RedirectUrl, ApplicationValues.Instance.EditionUrlParameter, string.Empty);

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Core.Code;
-using Core.Extensions;
 using Core.UI;
 
 using DeleteSkypeHistory.BusinessObjects;

@@ -25,7 +25,7 @@ namespace DeleteSkypeHistory.UIElements
         private UCSelectBackup _selectBackupUC = new UCSelectBackup();
         private DataStorage _data = new DataStorage();
 
-        private Font DEF_FONT_NORMAL = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 9);
+        private Font DEF_FONT_NORMAL = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 9, FontStyle.Regular);
         private Font DEF_FONT_HIGHLIGHTED = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 9, FontStyle.Bold);
 
         private bool _isUpdate;
@@ -162,7 +162,7 @@ namespace DeleteSkypeHistory.UIElements
             _activeControl.DeactivateControl();
             if (_activeControl is UCSelectOperationType && _data.Operation == OperationType.DeleteSelected)
                 _activeControl = _selectContactsUC;
-            else if (_activeControl is UCSelectOperationType && _data.Operation == OperationType.Delete)
+            else if (_activeControl is UCSelectOperationType && _data.Operation == OperationType.DeleteAll)
                 _activeControl = _selectMessagesUC;
             else if (_activeControl is UCSelectOperationType && _data.Operation == OperationType.Restore)
                 _activeControl = _selectBackupUC;
@@ -194,13 +194,13 @@ namespace DeleteSkypeHistory.UIElements
             {
                 _data = _activeControl.UpdateDataStorage(_data);
                 _activeControl.DeactivateControl();
-                if (_activeControl is UCSelectContactsToDelete || _activeControl is UCSelectBackup || (_activeControl is UCSelectMessagesToDelete && _data.Operation == OperationType.Delete))
+                if (_activeControl is UCSelectContactsToDelete || _activeControl is UCSelectBackup || (_activeControl is UCSelectMessagesToDelete && _data.Operation == OperationType.DeleteAll))
                     _activeControl = _selectTypeUC;
                 else if (_activeControl is UCSelectMessagesToDelete && _data.Operation == OperationType.DeleteSelected)
                     _activeControl = _selectContactsUC;
                 else if (_activeControl is UCConfirmationDialog && _data.Operation == OperationType.DeleteSelected)
                     _activeControl = _selectMessagesUC;
-                else if (_activeControl is UCConfirmationDialog && _data.Operation == OperationType.Delete)
+                else if (_activeControl is UCConfirmationDialog && _data.Operation == OperationType.DeleteAll)
                     _activeControl = _selectMessagesUC;
                 else if (_activeControl is UCConfirmationDialog && _data.Operation == OperationType.Restore)
                     _activeControl = _selectBackupUC;

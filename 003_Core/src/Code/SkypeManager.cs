@@ -190,10 +190,8 @@ namespace Core.Code
                         System.IO.Directory.Delete(directory.FullName, true);
                 }
 
-                // The date here is read from the full path, so the first '-' may fall in a folder
-                // name before the timestamp.
                 var filename = System.IO.Path.GetFileNameWithoutExtension(pathToBackupDb);
-                var timestamp = getDateTimeFromFileName(pathToBackupDb);
+                var timestamp = getDateTimeFromFileName(filename);
                 if (timestamp != null)
                 {
                     result.FilePath = pathToBackupDb;

@@ -64,7 +64,11 @@ namespace Core.Code
 
 		public void OpenWebPage(string url)
 		{
-			System.Diagnostics.Process.Start(url);
+			// Mono on Linux does not hand a URL to the desktop's opener by itself.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", "\"" + url + "\"");
+			else
+				System.Diagnostics.Process.Start(url);
 		}
     }
 }
