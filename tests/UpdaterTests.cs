@@ -91,7 +91,10 @@ namespace DeleteSkypeHistory.Tests
                 var updater = new UpdaterManager();
 
                 Assert.True(updater.DownloadDataAndUpdateUpdater(appFolder, site.Url + "updater.exe"));
-                updater.DownloadDataAndUpdateApplication(site.Url + "app.exe", "DeleteSkypeHistory.exe", "updater.exe");
+                // It closes the application: on a thread of its own, so the other tests' message loops go on.
+                var closing = new Thread(() => updater.DownloadDataAndUpdateApplication(site.Url + "app.exe", "DeleteSkypeHistory.exe", "updater.exe"));
+                closing.Start();
+                closing.Join();
 
                 for (int i = 0; i < 200 && !File.Exists(argsFile); i++)
                     Thread.Sleep(50);
