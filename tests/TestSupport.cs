@@ -143,12 +143,12 @@ namespace DeleteSkypeHistory.Tests
         /// <summary>
         /// When a visible form of type T (or of that type name) opens, acts on it once.
         /// </summary>
-        public static void WhenShown<T>(Action<T> act, string typeName = null) where T : Form
+        public static void WhenShown<T>(Action<T> act, string typeName = null, Func<T, bool> ready = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName) && (ready == null || ready(f)));
                 if (form != null)
                 {
                     timer.Stop();
