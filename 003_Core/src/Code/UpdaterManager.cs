@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
@@ -54,7 +55,27 @@ namespace Core.Code
             download(urlToApplication, downloadedApp);
 
             Process.Start(Path.Combine(appFolder, updaterExeName), string.Format("\"{0}\" \"{1}\"", downloadedApp, Path.Combine(appFolder, appExeName)));
-            Application.Exit();
+
+            // This may run on a worker thread while the busy indicator is shown: the application exits
+            // on the UI thread, from its main message loop, so that the exit is not taken by a dialog's loop.
+            var mainForm = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (mainForm != null && mainForm.InvokeRequired)
+                mainForm.BeginInvoke((MethodInvoker)exitWhenNoDialogIsOpen);
+            else
+                Application.Exit();
+        }
+
+        private static void exitWhenNoDialogIsOpen()
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                if (Application.OpenForms.Cast<Form>().Any(a => a.Modal))
+                    return;
+                timer.Stop();
+                Application.Exit();
+            };
+            timer.Start();
         }
 
         private static void download(string url, string path)
