@@ -132,6 +132,41 @@ namespace DeleteSkypeHistory.Tests
             Assert.Equal(url + "?m=" + new string('y', 9), web.TryAddParam(url, "m", new string('y', 9)));
         }
 
+        public class VersionCheck : MarshalByRefObject
+        {
+            public string Current() { return System.Windows.Forms.Application.ProductVersion; }
+
+            public bool[] IsGreater(string[] versions)
+            {
+                return versions.Select(a => new UpdaterInfo("u", "a", a).IsVersionGreaterThenCurrent(a)).ToArray();
+            }
+        }
+
+        [Fact]
+        public void IsVersionGreaterThenCurrent_ComparesWithTheRunningVersion()
+        {
+            // In a domain without the test host as entry assembly the running version is a plain x.x.x.x, as the program's is.
+            var domain = AppDomain.CreateDomain("version", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var check = (VersionCheck)domain.CreateInstanceAndUnwrap(typeof(VersionCheck).Assembly.FullName, typeof(VersionCheck).FullName);
+                var current = check.Current().Split('.').Select(int.Parse).ToArray();
+                Assert.Equal(new[] { true, true, false, false, false },
+                    check.IsGreater(new[]
+                    {
+                        string.Join(".", current.Take(3)) + "." + (current[3] + 1),
+                        (current[0] + 1) + ".0",
+                        string.Join(".", current),
+                        string.Join(".", current.Take(3)) + ".x",
+                        null,
+                    }));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
         [Fact]
         public void AssemblyResolve_LoadsSqliteFromTheNativeFolder()
         {
