@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Core.Enums;
@@ -24,13 +25,13 @@ namespace Core.Code
             return File.ReadAllLines(path)
                 .Where(a => a.StartsWith(name + DEF_SEPARATOR))
                 .Select(a => a.Substring(name.Length + 1))
-                .LastOrDefault();
+                .FirstOrDefault();
         }
 
         public static void SetConfigParameter(ApplicationEnum application, string name, string value)
         {
             var path = getConfigFilePath(application);
-            var lines = File.Exists(path) ? File.ReadAllLines(path).Where(a => !a.StartsWith(name + DEF_SEPARATOR)).ToList() : new System.Collections.Generic.List<string>();
+            var lines = File.Exists(path) ? File.ReadAllLines(path).Where(a => !a.StartsWith(name + DEF_SEPARATOR)).ToList() : new List<string>();
             lines.Add(name + DEF_SEPARATOR + value);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllLines(path, lines);
