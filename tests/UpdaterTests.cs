@@ -91,7 +91,10 @@ namespace DeleteSkypeHistory.Tests
                 var updater = new UpdaterManager();
 
                 Assert.True(updater.DownloadDataAndUpdateUpdater(appFolder, site.Url + "updater.exe"));
-                // It closes the application: on a thread of its own, so the other tests' message loops go on.
+                // It closes the application: with no form of another test open, and on a thread of its own,
+                // so the other tests' message loops go on.
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    f.Dispose();
                 var closing = new Thread(() => updater.DownloadDataAndUpdateApplication(site.Url + "app.exe", "DeleteSkypeHistory.exe", "updater.exe"));
                 closing.Start();
                 closing.Join();
