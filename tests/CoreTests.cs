@@ -56,6 +56,11 @@ namespace DeleteSkypeHistory.Tests
                 Assert.Throws<IOException>(() => SkypeManager.BackupSkypeDb(account.PhysicalPath, null, Path.GetFileName(backup.FilePath)));
                 Assert.Throws<IOException>(() => SkypeManager.RestoreSkypeDbFromBackup(account.PhysicalPath, backup.FilePath + ".missing"));
                 Assert.Null(SkypeManager.BackupSkypeDb(account.PhysicalPath + ".missing").FilePath);
+
+                // A name without a timestamp is dated by the file's last write time.
+                var manual = SkypeManager.BackupSkypeDb(account.PhysicalPath, null, "main-manual.backup");
+                File.SetLastWriteTime(manual.FilePath, new DateTime(2024, 1, 2, 3, 4, 5));
+                Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5), SkypeManager.GetSkypeBackups(account).Single(a => a.FilePath == manual.FilePath).CreationDate);
             }
         }
 
@@ -65,7 +70,7 @@ namespace DeleteSkypeHistory.Tests
             using (var box = new Sandbox())
             {
                 var account = box.MakeProfile();
-                var convo = new ConversationDO(1, Sandbox.Login, "alice.smith", "Alice Smith", 1);
+                var convo = new ConversationDO(1, Sandbox.Login, "anna-lee", "Anna Lee", 1);
                 var messages = new List<MessageDO> { new MessageDO(4, convo, "alice.smith", "Alice", 1700000000, "Hi"), new MessageDO(5, convo, Sandbox.Login, "Me", 1700000060, "Hello") };
 
                 var backup = SkypeManager.BackupMessages_NE(account.PhysicalPath, messages);
@@ -74,12 +79,13 @@ namespace DeleteSkypeHistory.Tests
                 var listed = SkypeManager.GetSkypeBackups_NE(account).Single();
                 Assert.Equal(backup.FilePath, listed.FilePath);
                 Assert.Equal(DateTime.Now, backup.CreationDate, TimeSpan.FromMinutes(1));
-                Assert.Equal("alice.smith", listed.Identity);
-                Assert.Contains("Conversation: alice.smith", listed.DisplayMember);
+                Assert.Equal(backup.CreationDate, listed.CreationDate);
+                Assert.Equal("anna-lee", listed.Identity);
+                Assert.Contains("Conversation: anna-lee", listed.DisplayMember);
 
                 var read = SkypeManager.GetMessagesFromBackup(backup.FilePath);
                 Assert.Equal(new[] { "Hi", "Hello" }, read.Select(a => a.Message));
-                Assert.All(read, a => Assert.Equal("alice.smith", a.Convo.Identity));
+                Assert.All(read, a => Assert.Equal("anna-lee", a.Convo.Identity));
                 Assert.Equal(new long[] { 1700000000, 1700000060 }, read.Select(a => a.TimeStamp));
 
                 File.WriteAllText(backup.FilePath, "not a zip");

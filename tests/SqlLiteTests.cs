@@ -45,6 +45,7 @@ namespace DeleteSkypeHistory.Tests
                 sub.Columns.Add("id");
                 sub.WhereConditions.Add(new WhereCondition(WhereConditionType.And, "is_permanent", "=", 1));
                 select.WhereConditions.Add(new InWhereCondition(WhereConditionType.And, "c.id", sub));
+                select.WhereConditions.Add(new WhereCondition(WhereConditionType.And, "c.is_permanent", "=", 1));
                 var rows = DbContext.ExecuteSelectCommand(db, select).Rows.Cast<System.Data.DataRow>()
                     .Select(r => r[0] + ":" + r[1]).OrderBy(a => a).ToList();
                 Assert.Equal(new[] { "Bob Jones:2", "Bob Jones:5", "Eve:" }, rows);

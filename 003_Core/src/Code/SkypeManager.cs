@@ -137,8 +137,7 @@ namespace Core.Code
 
 				// A name without a parsable timestamp still gets a date from the last-write-time
 				// fallback, so FilePath is set in practice.
-				var filename = System.IO.Path.GetFileNameWithoutExtension(pathToBackupDb);
-				var timestamp = getDateTimeFromFileName(filename);
+				var timestamp = getDateTimeFromFileName(pathToBackupDb);
 				if (timestamp != null)
 				{
 					result.FilePath = pathToBackupDb;
@@ -190,8 +189,7 @@ namespace Core.Code
                         System.IO.Directory.Delete(directory.FullName, true);
                 }
 
-                var filename = System.IO.Path.GetFileNameWithoutExtension(pathToBackupDb);
-                var timestamp = getDateTimeFromFileName(filename);
+                var timestamp = getDateTimeFromFileName(pathToBackupDb);
                 if (timestamp != null)
                 {
                     result.FilePath = pathToBackupDb;
@@ -326,8 +324,7 @@ namespace Core.Code
 			var files = Directory.GetFiles(Path.GetDirectoryName(pathToSkypeDb), pattern, SearchOption.TopDirectoryOnly);
 			foreach (var file in files)
 			{
-				var filename = Path.GetFileNameWithoutExtension(file);
-				var timestamp = getDateTimeFromFileName(filename);
+				var timestamp = getDateTimeFromFileName(file);
 				if (timestamp != null)
 				{
 					result.Add(
@@ -379,8 +376,7 @@ namespace Core.Code
 			var files = Directory.GetFiles(Path.GetDirectoryName(pathToSkypeDb), "*.backupNE", SearchOption.TopDirectoryOnly);
 			foreach (var file in files)
 			{
-				var filename = Path.GetFileNameWithoutExtension(file);
-				var timestamp = getDateTimeFromFileName(filename);
+				var timestamp = getDateTimeFromFileName(file);
 				if (timestamp != null)
 				{
 					result.Add(
@@ -490,24 +486,24 @@ namespace Core.Code
         }
 
 		/// <summary>
-		/// Reads the text after the first '-': "main-20240101-093000" parses to 2024-01-01
-		/// 09:30:00.
+		/// Reads the timestamp at the end of the name, after the identity and its '-':
+		/// "anna-lee-20240101-093000" parses to 2024-01-01 09:30:00.
 		/// </summary>
-		private static DateTime? getDateTimeFromFileName(string filename)
+		private static DateTime? getDateTimeFromFileName(string filePath)
 		{
 			DateTime? timestamp = null;
 
 			DateTime parsedDateTime;
-			// A '-' at index 0 or an unparsable rest falls through to the file time.
-			if (filename.IndexOf(DEF_TIMESTAMP_SEPARATOR) > 0 && DateTime.TryParseExact(filename.Substring(filename.IndexOf(DEF_TIMESTAMP_SEPARATOR) + 1), DEF_TIMESTAMP_FORMAT, null, System.Globalization.DateTimeStyles.None, out parsedDateTime))
+			var filename = System.IO.Path.GetFileNameWithoutExtension(filePath);
+			var timestampPos = filename.Length - DEF_TIMESTAMP_FORMAT.Length;
+			// An empty identity or an unparsable end falls through to the file time.
+			if (timestampPos > 1 && filename[timestampPos - 1] == DEF_TIMESTAMP_SEPARATOR && DateTime.TryParseExact(filename.Substring(timestampPos), DEF_TIMESTAMP_FORMAT, null, System.Globalization.DateTimeStyles.None, out parsedDateTime))
 			{
 				timestamp = parsedDateTime;
 			}
 			else
 			{
-				// Only a bare name is passed, resolved against the current directory; a file not
-				// found there gives the 1601 placeholder date rather than null.
-				timestamp = System.IO.File.GetLastWriteTime(filename);
+				timestamp = System.IO.File.GetLastWriteTime(filePath);
 			}
 
 			return timestamp;

@@ -38,7 +38,7 @@ namespace Core.UI
             this.lblName.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold);
             this.lblName.Location = new System.Drawing.Point(150, 12);
             this.lblName.Name = "lblName";
-            this.lblName.Size = new System.Drawing.Size(260, 23);
+            this.lblName.Size = new System.Drawing.Size(360, 23);
             // 
             // lblVersion
             // 
@@ -63,7 +63,7 @@ namespace Core.UI
             // btnOk
             // 
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOk.Location = new System.Drawing.Point(304, 150);
+            this.btnOk.Location = new System.Drawing.Point(404, 150);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(106, 23);
             this.btnOk.TabIndex = 0;
@@ -73,7 +73,7 @@ namespace Core.UI
             // 
             this.AcceptButton = this.btnOk;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(422, 185);
+            this.ClientSize = new System.Drawing.Size(522, 185);
             this.Controls.Add(this.pbIcon);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.lblVersion);

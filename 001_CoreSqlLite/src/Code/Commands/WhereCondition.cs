@@ -25,7 +25,7 @@ namespace Core.SqlLite.Code.Commands
             // Ticks make the name unique; the 10 ms sleep keeps conditions made one after another
             // on the same column from getting the same name.
             Thread.Sleep(10);
-            var paramName = "@where_" + column + DateTime.Now.Ticks;               
+            var paramName = "@where_" + column.Replace(".", "_") + DateTime.Now.Ticks;               
             ValueParameter = new SQLiteParameter(paramName, value);            
         }
 
