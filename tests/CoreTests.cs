@@ -88,6 +88,12 @@ namespace DeleteSkypeHistory.Tests
                 Assert.All(read, a => Assert.Equal("anna-lee", a.Convo.Identity));
                 Assert.Equal(new long[] { 1700000000, 1700000060 }, read.Select(a => a.TimeStamp));
 
+                // A group chat's identity holds '/', which no file name can.
+                var group = new ConversationDO(2, Sandbox.Login, "#sample.owner/$alice.smith;1f2e", "Weekend plans", 2);
+                var groupBackup = SkypeManager.BackupMessages_NE(account.PhysicalPath, new List<MessageDO> { new MessageDO(7, group, "alice.smith", "Alice", 1700000120, "Plans?") });
+                Assert.Equal(box.ProfileFolder, Path.GetDirectoryName(groupBackup.FilePath));
+                Assert.Equal("Plans?", SkypeManager.GetMessagesFromBackup(groupBackup.FilePath).Single().Message);
+
                 File.WriteAllText(backup.FilePath, "not a zip");
                 var error = Assert.Throws<IOException>(() => SkypeManager.GetMessagesFromBackup(backup.FilePath));
                 Assert.Contains("corrupted", error.Message);
@@ -176,14 +182,15 @@ namespace DeleteSkypeHistory.Tests
         [Fact]
         public void AssemblyResolve_LoadsSqliteFromTheNativeFolder()
         {
+            // The program may be started from any folder; Native lies beside it.
             var previous = Environment.CurrentDirectory;
-            var root = Path.Combine(Path.GetTempPath(), "dsh-tests", Guid.NewGuid().ToString("N"));
-            var folder = Path.Combine(root, "Native", "v4_5", IntPtr.Size == 8 ? "64" : "32");
+            var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Native");
+            var folder = Path.Combine(native, "v4_5", IntPtr.Size == 8 ? "64" : "32");
             Directory.CreateDirectory(folder);
             File.Copy(typeof(System.Data.SQLite.SQLiteConnection).Assembly.Location, Path.Combine(folder, "System.Data.SQLite.dll"));
             try
             {
-                Environment.CurrentDirectory = root;
+                Environment.CurrentDirectory = Path.GetTempPath();
                 var loaded = LoadAssemblyHelper.CurrentDomain_AssemblyResolve(null, new ResolveEventArgs("System.Data.SQLite, Version=2.0.4.0"));
                 Assert.Equal("System.Data.SQLite", loaded.GetName().Name);
                 Assert.Null(LoadAssemblyHelper.CurrentDomain_AssemblyResolve(null, new ResolveEventArgs("Other.Library")));
@@ -191,6 +198,7 @@ namespace DeleteSkypeHistory.Tests
             finally
             {
                 Environment.CurrentDirectory = previous;
+                Directory.Delete(native, true);
             }
         }
 

@@ -96,6 +96,14 @@ namespace DeleteSkypeHistory.Tests
                 cache.Values.Single().Close();
                 Assert.Equal(4, ContactsBL.GetAllContacts(account).Count);
 
+                // A batch whose second insert fails applies nothing, even after the retry.
+                var added = new InsertCommand("Contacts");
+                added.ColumnValues.Add(new ColumnValue("skypename", "new.contact"));
+                var duplicate = new InsertCommand("Contacts");
+                duplicate.ColumnValues.Add(new ColumnValue("id", 1));
+                Assert.Throws<SQLiteException>(() => DbContext.ExecuteNonSelectCommand(account.PhysicalPath, new List<BaseCommand> { added, duplicate }));
+                Assert.Equal(0, box.Scalar(account, "select count(*) from Contacts where skypename = 'new.contact'"));
+
                 Assert.Contains("history_horizon", DbContext.GetTableColumns(account.PhysicalPath, "Conversations"));
                 Assert.True(DbContext.AreColumnsInTable(account.PhysicalPath, "Chats", new[] { "id", "state_data" }));
                 Assert.False(DbContext.AreColumnsInTable(account.PhysicalPath, "Chats", new[] { "ID" }));

@@ -116,7 +116,7 @@ namespace DeleteSkypeHistory.Tests
                 Assert.Equal(DateTime.Now.AddHours(-1), startTime, TimeSpan.FromMinutes(2));
                 next(wizard);
 
-                Assert.Contains("Alice Smith(alice.smith) (alice.smith)", text((Control)step(wizard), "rtbText"));
+                Assert.Contains("    Alice Smith(alice.smith)\n", text((Control)step(wizard), "rtbText"));
                 Assert.True(Ui.Get<CheckBox>(wizard, "cbBackUp").Checked);
                 next(wizard);
 
@@ -164,12 +164,17 @@ namespace DeleteSkypeHistory.Tests
             {
                 box.MakeProfile();
                 var wizard = start();
+                // Contacts chosen for Delete selected before Delete all is picked narrow nothing.
+                next(wizard);
+                select(wizard, "lbAllContacts", 2);
+                Ui.Click(wizard, "btnRight");
+                Ui.Click(wizard, "btnBack");
                 Ui.Get<RadioButton>(wizard, "rbDeleteAll").Checked = true;
                 next(wizard);
                 next(wizard);
 
                 string[] tree = null, empty = null, groups = null;
-                string[][] grid = null;
+                string[][] grid = null, again = null;
                 Ui.WhenShown<ShowMessagesToDeleteForm>(f =>
                 {
                     var nodes = Ui.Get<TreeView>(f, "tvTree").Nodes.Cast<TreeNode>().ToList();
@@ -177,6 +182,11 @@ namespace DeleteSkypeHistory.Tests
                     groups = nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                     empty = nodes.Last().Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                     grid = ((System.Collections.Generic.List<BaseMessageModel>)Ui.Get<DataGridView>(f, "dgvGrid").DataSource)
+                        .Select(m => new[] { m.Author, m.Message, m.Time }).ToArray();
+                    var view = Ui.Get<TreeView>(f, "tvTree");
+                    Ui.Invoke(view, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(nodes.Last(), MouseButtons.Left, 1, 0, 0));
+                    Ui.Invoke(view, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(nodes[0], MouseButtons.Left, 1, 0, 0));
+                    again = ((System.Collections.Generic.List<BaseMessageModel>)Ui.Get<DataGridView>(f, "dgvGrid").DataSource)
                         .Select(m => new[] { m.Author, m.Message, m.Time }).ToArray();
                     Ui.Click(f, "btnOk");
                 }, ready: f => Ui.Get<DataGridView>(f, "dgvGrid").DataSource != null);
@@ -190,6 +200,7 @@ namespace DeleteSkypeHistory.Tests
                 Assert.Equal(new[] { "Alice Smith", "Can you send me the photos?", DateTime.Now.AddMinutes(-10).ToShortTimeString() }, grid[1]);
                 Assert.Equal("Sample Owner", grid[2][0]);
                 Assert.Equal(4, grid.Length);
+                Assert.Equal(grid, again);
             }
         }
 
@@ -201,6 +212,15 @@ namespace DeleteSkypeHistory.Tests
                 var account = box.MakeProfile();
                 var wizard = start();
                 Assert.False(Ui.Get<RadioButton>(wizard, "rbRestore").Enabled);
+                wizard.Dispose();
+
+                // A backup removed after step 1 leaves the list empty.
+                var removed = SkypeManager.BackupSkypeDb(account.PhysicalPath, null, "main-20231231-100000.backup");
+                wizard = start();
+                Ui.Get<RadioButton>(wizard, "rbRestore").Checked = true;
+                File.Delete(removed.FilePath);
+                next(wizard);
+                Assert.Empty(Ui.Get<CheckedListBox>(wizard, "clbBackups").Items);
                 wizard.Dispose();
 
                 SkypeManager.BackupSkypeDb(account.PhysicalPath, null, "main-20240101-100000.backup");

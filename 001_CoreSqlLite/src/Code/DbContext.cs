@@ -44,7 +44,7 @@ namespace Core.SqlLite.Code
                 catch(Exception ex)
                 {
                     Thread.Sleep(DEF_ATTEMPT_TIMEOUT);
-                    // The dropped connection is only removed from the cache; it is not closed.
+                    // The dropped connection is closed and removed from the cache.
                     _removeConnectionIfExists(dbPath);
                     var conn = getConnection(dbPath);
                     result = _executeSelectCommand(conn, cmd);
@@ -55,7 +55,8 @@ namespace Core.SqlLite.Code
         }
 
         /// <summary>
-        /// All commands are sent as one batch, on one SQLiteCommand, in list order.
+        /// All commands are sent as one batch, on one SQLiteCommand, in list order, in one
+        /// transaction, so a failed batch leaves nothing applied before it is retried.
         /// </summary>
         public static void ExecuteNonSelectCommand(string dbPath, List<BaseCommand> cmds)
         {
@@ -209,12 +210,14 @@ namespace Core.SqlLite.Code
             path = path.ToUpper();
             if (_connectionStorage.ContainsKey(path))
             {
+                _connectionStorage[path].Dispose();
                 _connectionStorage.Remove(path);
             }
         }
 
         private static void _executeNonSelectCommand(SQLiteConnection connection, List<BaseCommand> cmds)
         {
+            using (var transaction = connection.BeginTransaction())
             using (var cmd = new SQLiteCommand(connection))
             {
                 var cmdText = string.Empty;
@@ -229,6 +232,7 @@ namespace Core.SqlLite.Code
 
                 cmd.CommandText = cmdText;
                 cmd.ExecuteNonQuery();
+                transaction.Commit();
             }
         }
 

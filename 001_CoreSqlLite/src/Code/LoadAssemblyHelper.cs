@@ -15,9 +15,9 @@ namespace Core.SqlLite.Code
         public static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
             Assembly result = null;
-            // A substring match, so any assembly name that contains this text is matched too.
-            // Other names return null and are left to other resolvers.
-            if (args.Name.Contains(DEF_SQL_LITE_ASSEMBLY_NAME))
+            // Only this simple name is matched; other names, its resources among them, return null
+            // and are left to other resolvers.
+            if (new AssemblyName(args.Name).Name == DEF_SQL_LITE_ASSEMBLY_NAME)
             {
                 var path = GetSqlLiteAssemblyPath();
                 result = Assembly.LoadFrom(path);
@@ -28,8 +28,8 @@ namespace Core.SqlLite.Code
 
         private static string GetSqlLiteAssemblyFolderPath()
         {
-            // Relative to the current directory, not to the executable's folder.
-            var nativeFolder = Path.Combine(Environment.CurrentDirectory, "Native");
+            // Relative to the executable's folder, whatever the current directory.
+            var nativeFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Native");
 
             var net = Environment.Version;
             // CLR 2 gives v3_5, and CLR 4 gives v4_5 or v4_0. Any other version adds no subfolder.

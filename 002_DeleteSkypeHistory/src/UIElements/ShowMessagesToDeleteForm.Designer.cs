@@ -10,6 +10,10 @@ namespace DeleteSkypeHistory.UIElements
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                this._dateSeparatorFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 

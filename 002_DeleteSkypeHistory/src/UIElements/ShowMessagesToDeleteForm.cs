@@ -6,6 +6,7 @@ namespace DeleteSkypeHistory.UIElements
     using Core.UI;
     using DeleteSkypeHistory.BusinessObjects;
     using DeleteSkypeHistory.DataObjects;
+    using DeleteSkypeHistory.Enums;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -14,7 +15,7 @@ namespace DeleteSkypeHistory.UIElements
 
     public partial class ShowMessagesToDeleteForm : Form
     {
-        #region Fields (4)
+        #region Fields (5)
 
         private const string DEF_NO_MESSAGES_TEST = "No Messages in this chat that meet filtering criteria";
         private const string DEF_EMPTY_NODE_TEXT = "Chats with no messages";
@@ -22,6 +23,8 @@ namespace DeleteSkypeHistory.UIElements
         private DataStorage _data;
 
         private TreeNode _previousSelected;
+
+        private readonly Font _dateSeparatorFont = new Font("serif", 9, FontStyle.Bold);
 
         #endregion Fields
 
@@ -83,7 +86,8 @@ namespace DeleteSkypeHistory.UIElements
         {
             this.tvTree.Nodes.Clear();
 
-            var ids = this._data.ContactsToDelete.ConvertAll(a => a.Identity).ToList();
+            // Delete all covers every contact, whatever was chosen for Delete selected before.
+            var ids = this._data.Operation == OperationType.DeleteAll ? new List<string>() : this._data.ContactsToDelete.ConvertAll(a => a.Identity).ToList();
 
             // With no time filter, MinValue to MaxValue covers every timestamp. The click handler
             // passes null for the same case instead.
@@ -148,7 +152,7 @@ namespace DeleteSkypeHistory.UIElements
             if (e.ColumnIndex == 1 && item.MessageObject == null)
             {
                 e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                e.CellStyle.Font = new Font("serif", 9, FontStyle.Bold);
+                e.CellStyle.Font = this._dateSeparatorFont;
                 return;
             }
 
@@ -237,6 +241,7 @@ namespace DeleteSkypeHistory.UIElements
             {
                 List<BaseMessageModel> items_to_bind = new List<BaseMessageModel>() { new BaseMessageModel() { Message = DEF_NO_MESSAGES_TEST } };
                 this.dgvGrid.DataSource = items_to_bind;
+                this._previousSelected = e.Node;
             }
         }
 

@@ -83,7 +83,7 @@ namespace DeleteSkypeHistory.UIElements
                     foreach (ConversationDO conversation in data.ContactsToDelete)
                     {
                         RichTextBoxFormatter.AppendNewLine(rtbText,
-                        $"    {conversation.FullNamePlusIdentity} ({conversation.Identity})", smallerFont, System.Drawing.Color.DimGray);
+                        $"    {conversation.FullNamePlusIdentity}", smallerFont, System.Drawing.Color.DimGray);
                     }
                     
                     if (data.FilterByTimeRange)
@@ -187,6 +187,7 @@ namespace DeleteSkypeHistory.UIElements
         {
             var messageDisplayForm = new ShowMessagesToDeleteForm(_data);
             messageDisplayForm.ShowDialog(this);
+            messageDisplayForm.Dispose();
             // The preview form is given the shared options and may read the database; connections
             // are closed again once it returns, leaving none open for the next step.
             DbContext.CloseConnections();

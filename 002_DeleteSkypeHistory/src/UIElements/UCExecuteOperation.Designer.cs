@@ -73,7 +73,7 @@ namespace DeleteSkypeHistory.UIElements
 
 							foreach (ConversationDO contact in data.ContactsToDelete)
 							{
-								RichTextBoxFormatter.AppendNewLine(this.rtbText, string.Format("    {0} ({1})", contact.FullNamePlusIdentity, contact.Identity), fixed8_5, Color.DimGray);
+								RichTextBoxFormatter.AppendNewLine(this.rtbText, string.Format("    {0}", contact.FullNamePlusIdentity), fixed8_5, Color.DimGray);
 							}
 
 							if (data.FilterByTimeRange)

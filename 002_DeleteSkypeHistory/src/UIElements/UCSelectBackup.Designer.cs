@@ -37,7 +37,7 @@ namespace DeleteSkypeHistory.UIElements
 				this.clbBackups.Items.Add(backup, isChecked);
 			}
 
-			if (this.clbBackups.CheckedItems.Count == 0)
+			if (this.clbBackups.CheckedItems.Count == 0 && this.clbBackups.Items.Count > 0)
 			{
 				//Select first backup
 				this.clbBackups.SetItemCheckState(0, CheckState.Checked);

@@ -26,8 +26,8 @@ namespace Core.Code
         private const string DEF_SKYPE_WIN8_FOLDER_NAME = "Microsoft.SkypeApp_kzf8qxf38zg5c";
         private const string DEF_DB_FILE_NAME = "main.db";
         /// <summary>
-        /// Timestamps in backup names take the form "20240101-093000"; the parser below splits on
-        /// the first '-' and reads this exact format.
+        /// Timestamps in backup names take the form "20240101-093000"; the parser below reads this
+        /// exact format at the end of the name, after a '-'.
         /// </summary>
         private const string DEF_TIMESTAMP_FORMAT = "yyyyMMdd-HHmmss";
         private const char DEF_TIMESTAMP_SEPARATOR = '-';
@@ -168,8 +168,9 @@ namespace Core.Code
                 //1) Create tempDirectory
                 DirectoryInfo directory = FileSystemHelper.CreateUniqueSubdirectory(FileSystemHelper.GetPathToWindowsTempFolder().FullName);
                 string tempXmlPath = Path.Combine(directory.FullName, DEF_MESSAGES_FILE_NAME);
-                // Name is "<identity>-<timestamp>.backupNE" next to the database.
-                string pathToBackupDb = Path.Combine(Path.GetDirectoryName(pathToSkypeDb), string.Format("{0}{1}{2}{3}", data[0].Convo.Identity, DEF_TIMESTAMP_SEPARATOR, DateTime.Now.ToString(DEF_TIMESTAMP_FORMAT), DEF_BACKUP_NE_FILE_EXTENSION));
+                // Name is "<identity>-<timestamp>.backupNE" next to the database; each character of
+                // the identity that a file name cannot hold becomes '_'.
+                string pathToBackupDb = Path.Combine(Path.GetDirectoryName(pathToSkypeDb), string.Format("{0}{1}{2}{3}", string.Join("_", data[0].Convo.Identity.Split(Path.GetInvalidFileNameChars())), DEF_TIMESTAMP_SEPARATOR, DateTime.Now.ToString(DEF_TIMESTAMP_FORMAT), DEF_BACKUP_NE_FILE_EXTENSION));
                 try
                 {
                     //2) Create xml file (with data)
@@ -406,6 +407,7 @@ namespace Core.Code
 
 				//Let the user know that we have to close skype in order to continue
 				DialogResult dr = closeSkypeForm.ShowDialog();
+				closeSkypeForm.Dispose();
 
 				//Re-evaluate if we can do the backup (the user can be closed skype)
 				if (dr == DialogResult.OK)
