@@ -177,17 +177,17 @@ namespace DeleteSkypeHistory.Tests
                 string[][] grid = null, again = null;
                 Ui.WhenShown<ShowMessagesToDeleteForm>(f =>
                 {
-                    var nodes = Ui.Get<TreeView>(f, "tvTree").Nodes.Cast<TreeNode>().ToList();
+                    var view = Ui.Get<TreeView>(f, "tvTree");
+                    var nodes = view.Nodes.Cast<TreeNode>().ToList();
+                    Func<string[][]> rows = () => ((System.Collections.Generic.List<BaseMessageModel>)Ui.Get<DataGridView>(f, "dgvGrid").DataSource)
+                        .Select(m => new[] { m.Author, m.Message, m.Time }).ToArray();
                     tree = nodes.Select(n => n.Text).ToArray();
                     groups = nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                     empty = nodes.Last().Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
-                    grid = ((System.Collections.Generic.List<BaseMessageModel>)Ui.Get<DataGridView>(f, "dgvGrid").DataSource)
-                        .Select(m => new[] { m.Author, m.Message, m.Time }).ToArray();
-                    var view = Ui.Get<TreeView>(f, "tvTree");
+                    grid = rows();
                     Ui.Invoke(view, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(nodes.Last(), MouseButtons.Left, 1, 0, 0));
                     Ui.Invoke(view, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(nodes[0], MouseButtons.Left, 1, 0, 0));
-                    again = ((System.Collections.Generic.List<BaseMessageModel>)Ui.Get<DataGridView>(f, "dgvGrid").DataSource)
-                        .Select(m => new[] { m.Author, m.Message, m.Time }).ToArray();
+                    again = rows();
                     Ui.Click(f, "btnOk");
                 }, ready: f => Ui.Get<DataGridView>(f, "dgvGrid").DataSource != null);
                 Ui.ClickLink(wizard, "lblShowMessages");
