@@ -10,7 +10,7 @@ root=${SITE_ROOT:-/tmp/dsh-update-site}
 site="$root/Updater/updater-se"
 mkdir -p "$site"
 cp "$here/Updater/bin/Debug/net48/updater.exe" "$site/updater.exe"
-cp "$here/../002_DeleteSkypeHistory/bin/Debug/net48/DeleteSkypeHistory.exe" "$site/DeleteSkypeHistory.exe"
+cp "$here/../DeleteSkypeHistory/bin/Debug/net48/DeleteSkypeHistory.exe" "$site/DeleteSkypeHistory.exe"
 cat > "$site/updater.xml" <<XML
 <updater>
   <version>$version</version>

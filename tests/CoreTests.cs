@@ -10,7 +10,7 @@ using Xunit;
 namespace DeleteSkypeHistory.Tests
 {
     /// <summary>
-    /// The jobs of 003_Core on files in a temporary folder.
+    /// The jobs of Core on files in a temporary folder.
     /// </summary>
     public class CoreTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace DeleteSkypeHistory.Tests
 {
     /// <summary>
-    /// The shared dialogs of 003_Core, the licence and trial state and the settings store.
+    /// The shared dialogs of Core, the licence and trial state and the settings store.
     /// </summary>
     public class DialogTests
     {
