@@ -10,12 +10,12 @@ namespace Core.UI
     /// </summary>
     public partial class BusyIndicatorForm : Form
     {
-        private readonly OperationDeletage _operation;
+        private readonly OperationDelegate _operation;
         private readonly object _param;
         private object _result;
         private Exception _error;
 
-        private BusyIndicatorForm(OperationDeletage operation, object param)
+        private BusyIndicatorForm(OperationDelegate operation, object param)
         {
             InitializeComponent();
             _operation = operation;
@@ -26,7 +26,7 @@ namespace Core.UI
         /// Returns the operation's result; an exception of the operation is thrown as AsyncException.
         /// The UI thread keeps pumping messages while it waits, so the operation may Invoke back to it.
         /// </summary>
-        public static object ExecuteActionAsync(OperationDeletage operation, object param)
+        public static object ExecuteActionAsync(OperationDelegate operation, object param)
         {
             using (var form = new BusyIndicatorForm(operation, param))
             {

@@ -27,7 +27,7 @@ namespace DeleteSkypeHistory.UIElements
 
         public void InitializeControl(DataStorage data)
         {
-            OperationDeletage op = GetSkypeContacts;
+            OperationDelegate op = GetSkypeContacts;
             _contacts = (List<ConversationDO>)BusyIndicatorForm.ExecuteActionAsync(op, data.SkypeLogin);
             _contactsStrings = this._contacts.ConvertAll(a => a.FullNamePlusIdentity);
             tbSkypeName.Text = data.SkypeLogin == null ? string.Empty : data.SkypeLogin.ToString();

@@ -270,7 +270,7 @@ namespace DeleteSkypeHistory.UIElements
                 if (UacHelper.IsNeedAdminRights())
                     UacHelper.StartNewProcessAndExitAppOnSuccess();
 
-                BusyIndicatorForm.ExecuteActionAsync(new OperationDeletage((d) =>
+                BusyIndicatorForm.ExecuteActionAsync(new OperationDelegate((d) =>
                 {
                     UpdaterManager updater = new UpdaterManager();
                     var inf = updater.CheckForUpdates(ApplicationValues.Instance.UpdateUrl, FileSystemHelper.GetPathToWindowsTempFolder().FullName);
