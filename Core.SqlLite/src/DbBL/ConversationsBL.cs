@@ -291,10 +291,10 @@ namespace Core.SqlLite.DbBL
             foreach (var convo in result)
             {
                 // A message in any shared group counts as activity for the contact as well.
-                var convoOrGroupHasamessagesInFilter = convo.GroupConversations.Any(a => convoIds.Contains(a.Id));
+                var convoOrGroupHasMessagesInFilter = convo.GroupConversations.Any(a => convoIds.Contains(a.Id));
 
                 convo.OneToOneConversation.ContainsMessages =
-                    convoOrGroupHasamessagesInFilter || convoIds.Contains(convo.OneToOneConversation.Id);
+                    convoOrGroupHasMessagesInFilter || convoIds.Contains(convo.OneToOneConversation.Id);
             }
 
             return result;

@@ -17,20 +17,20 @@ namespace DeleteSkypeHistory.DataObjects
             set { _operation = value; }
         }
 
-        private SkypeAccount _skypeLoging;
+        private SkypeAccount _skypeLogin;
         public SkypeAccount SkypeLogin
         {
-            get { return _skypeLoging; }
+            get { return _skypeLogin; }
             // Picking the same login and app type again keeps earlier choices. A different account
             // resets the operation, the selected conversations, the backup flag and the restore
             // target, so choices made for one account never carry over to another. A null value
             // throws because its LoginName is read.
             set
             {
-                if (_skypeLoging == null || _skypeLoging.LoginName != value.LoginName || _skypeLoging.IsWin8App != value.IsWin8App)
+                if (_skypeLogin == null || _skypeLogin.LoginName != value.LoginName || _skypeLogin.IsWin8App != value.IsWin8App)
                 {
                     _operation = OperationType.DeleteSelected;
-                    _skypeLoging = value;
+                    _skypeLogin = value;
                     _contactsToDelete.Clear();
                     _createBackup = true;
                     BackupToRestore = null;

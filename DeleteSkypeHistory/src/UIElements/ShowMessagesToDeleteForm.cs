@@ -17,7 +17,7 @@ namespace DeleteSkypeHistory.UIElements
     {
         #region Fields (5)
 
-        private const string DEF_NO_MESSAGES_TEST = "No Messages in this chat that meet filtering criteria";
+        private const string DEF_NO_MESSAGES_TEXT = "No Messages in this chat that meet filtering criteria";
         private const string DEF_EMPTY_NODE_TEXT = "Chats with no messages";
 
         private DataStorage _data;
@@ -224,7 +224,7 @@ namespace DeleteSkypeHistory.UIElements
                     {
                         // A single placeholder row is shown so an empty chat does not leave the
                         // grid blank.
-                        items_to_bind.Add(new BaseMessageModel() { Message = DEF_NO_MESSAGES_TEST });
+                        items_to_bind.Add(new BaseMessageModel() { Message = DEF_NO_MESSAGES_TEXT });
                     }
 
                     this.dgvGrid.DataSource = items_to_bind;
@@ -239,7 +239,7 @@ namespace DeleteSkypeHistory.UIElements
             }
             else if (e.Node.Text == DEF_EMPTY_NODE_TEXT)
             {
-                List<BaseMessageModel> items_to_bind = new List<BaseMessageModel>() { new BaseMessageModel() { Message = DEF_NO_MESSAGES_TEST } };
+                List<BaseMessageModel> items_to_bind = new List<BaseMessageModel>() { new BaseMessageModel() { Message = DEF_NO_MESSAGES_TEXT } };
                 this.dgvGrid.DataSource = items_to_bind;
                 this._previousSelected = e.Node;
             }

@@ -142,9 +142,9 @@ namespace DeleteSkypeHistory.UIElements
         {
             if (!ApplicationValues.Instance.ActivationManager.IsActivated())
             {
-                bool isSurveyIterrupted = false;
-                bool.TryParse(SurveyHelper.IsSetConfigParameter(ApplicationValues.Instance.Application, "LicenseOrderSurvey"), out isSurveyIterrupted);
-                if (!isSurveyIterrupted)
+                bool isSurveyAnswered = false;
+                bool.TryParse(SurveyHelper.IsSetConfigParameter(ApplicationValues.Instance.Application, "LicenseOrderSurvey"), out isSurveyAnswered);
+                if (!isSurveyAnswered)
                 {
                     SurveyForm frm = new SurveyForm(ApplicationValues.Instance);
                     frm.ShowDialog();
