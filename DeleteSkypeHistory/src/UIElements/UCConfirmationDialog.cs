@@ -44,10 +44,10 @@ namespace DeleteSkypeHistory.UIElements
             // is not made while this control holds connections.
             DbContext.CloseConnections();
 
-            var defaultFont = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 9, System.Drawing.FontStyle.Regular);
-            var messageFont = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Regular);
-            var boldMessageFont = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold);
-            var smallerFont = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 8.5f, System.Drawing.FontStyle.Regular);
+            var defaultFont = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_DEFAULT, System.Drawing.FontStyle.Regular);
+            var messageFont = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_BIG, System.Drawing.FontStyle.Regular);
+            var boldMessageFont = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_BIG, System.Drawing.FontStyle.Bold);
+            var smallerFont = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_SMALL, System.Drawing.FontStyle.Regular);
 
             // The summary is rebuilt from scratch on every call, so running InitializeControl
             // again does not duplicate text.

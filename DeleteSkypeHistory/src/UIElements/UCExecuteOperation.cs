@@ -38,10 +38,10 @@ namespace DeleteSkypeHistory.UIElements
 		public void InitializeControl(DataStorage data)
 		{
 			//Set font
-			Font fixed9 = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 9f, FontStyle.Regular);
-			Font fixed10 = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 10f, FontStyle.Regular);
-			Font fixed10bold = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 10f, FontStyle.Bold);
-			Font fixed8_5 = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 8.5f, FontStyle.Regular);
+			Font fixed9 = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_DEFAULT, FontStyle.Regular);
+			Font fixed10 = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_BIG, FontStyle.Regular);
+			Font fixed10bold = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_BIG, FontStyle.Bold);
+			Font fixed8_5 = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_SMALL, FontStyle.Regular);
 
 			try
 			{

@@ -25,8 +25,8 @@ namespace DeleteSkypeHistory.UIElements
         private UCSelectBackup _selectBackupUC = new UCSelectBackup();
         private DataStorage _data = new DataStorage();
 
-        private Font DEF_FONT_NORMAL = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 9, FontStyle.Regular);
-        private Font DEF_FONT_HIGHLIGHTED = RichTextBoxFormatter.CreateFont("Microsoft Sans Serif", 9, FontStyle.Bold);
+        private Font DEF_FONT_NORMAL = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_DEFAULT, FontStyle.Regular);
+        private Font DEF_FONT_HIGHLIGHTED = RichTextBoxFormatter.CreateFont(RichTextBoxFormatter.DEFAULT_FONT_NAME, RichTextBoxFormatter.FONT_SIZE_DEFAULT, FontStyle.Bold);
 
         private bool _isUpdate;
         #endregion
