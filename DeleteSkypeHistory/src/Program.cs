@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Core.Code;
 using Core.Interfaces;
 using Core.SqlLite.Code;
 using DeleteSkypeHistory.BusinessObjects;
@@ -24,7 +25,7 @@ namespace DeleteSkypeHistory
             AppDomain.CurrentDomain.AssemblyResolve += LoadAssemblyHelper.CurrentDomain_AssemblyResolve;
 
             // The argument is matched without regard to case.
-            bool updater = args.Any(a => a.ToUpper() == "UPDATER_CALL");
+            bool updater = args.Any(a => a.ToUpper() == UacHelper.DEF_UPDATER_CALL_ARGUMENT);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new WizardForm(updater));

@@ -48,12 +48,12 @@ namespace Core.SqlLite.DbBL
 
             command.WhereConditions.Add(new WhereCondition(WhereConditionType.And, DEF_TYPE_COLUMN, "=", 1));
 
-            SelectCommand innerCommand = new SelectCommand("Contacts");
-            innerCommand.Columns.Add("skypename");
+            SelectCommand innerCommand = new SelectCommand(ContactsBL.DEF_TABLE_NAME);
+            innerCommand.Columns.Add(ContactsBL.DEF_SKYPE_NAME_COLUMN);
 
 
 
-            innerCommand.WhereConditions.Add(new WhereCondition(WhereConditionType.And, "is_permanent",
+            innerCommand.WhereConditions.Add(new WhereCondition(WhereConditionType.And, ContactsBL.DEF_IS_PERMANENT_COLUMN,
                 "=", 1));
 
             command.WhereConditions.Add(new InWhereCondition(WhereConditionType.And, DEF_IDENTITY_COLUMN, innerCommand));
