@@ -60,9 +60,7 @@ namespace Core.SqlLite.Code
 
         private static string GetSqlLiteAssemblyPath()
         {
-            var dll = GetSqlLiteAssemblyFolderPath();
-            dll = Path.Combine(dll, "System.Data.SQLite.dll");
-            return dll;
+            return Path.Combine(GetSqlLiteAssemblyFolderPath(), "System.Data.SQLite.dll");
         }
     }
 }

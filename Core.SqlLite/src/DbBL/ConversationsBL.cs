@@ -264,7 +264,7 @@ namespace Core.SqlLite.DbBL
             }
             // Conversation ids are deduplicated and turned into strings to suit the list form
             // GetConversationsByIds takes.
-            var participantInIds = allParticipants.ConvertAll(a => a.ConvoId).Distinct().ToList().ConvertAll(a => a.ToString()).ToList();
+            var participantInIds = allParticipants.ConvertAll(a => a.ConvoId).Distinct().ToList().ConvertAll(a => a.ToString());
 
             var convosInGroup = GetConversationsByIds(account, participantInIds);
 
@@ -273,11 +273,11 @@ namespace Core.SqlLite.DbBL
             // one-to-one conversation with the owner is not reported.
             convosInGroup.FindAll(a => a.Type == 1).ForEach(a => result.Add(new ConversationWithGroupConversationDO { OneToOneConversation = a }));
 
-            var groupOnlyConvos = convosInGroup.FindAll(a => a.Type == 2).ToList();
+            var groupOnlyConvos = convosInGroup.FindAll(a => a.Type == 2);
 
             groupOnlyConvos.ForEach(item =>
             {
-                var participants = allParticipants.FindAll(a => a.ConvoId == item.Id).ToList();
+                var participants = allParticipants.FindAll(a => a.ConvoId == item.Id);
                 participants.ForEach(participant =>
                 {
                     // Matching is by identity, so a group is attached to every entry for that

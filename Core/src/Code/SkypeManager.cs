@@ -481,7 +481,7 @@ namespace Core.Code
                     FileInfo skypeDb = skypeAccountInformation.FirstOrDefault(a => a.Name.ToUpper() == DEF_DB_FILE_NAME.ToUpper());
                     if (skypeDb != null)
                     {
-                        skypeAccounts.Add(new SkypeAccount((skypeDb).Directory.Name, skypeDb.FullName, isWin8App));
+                        skypeAccounts.Add(new SkypeAccount(skypeDb.Directory.Name, skypeDb.FullName, isWin8App));
                     }
                 }
             }

@@ -54,10 +54,10 @@ namespace Core.DataObjects
             try
             {
                 List<string> versionParts = version.Split('.').ToList();
-                List<int> numbers = versionParts.ConvertAll(a => int.Parse(a)).ToList();
+                List<int> numbers = versionParts.ConvertAll(a => int.Parse(a));
 
                 List<string> currentVersionParts = appVersion.Split('.').ToList();
-                List<int> currentVersionNumbers = currentVersionParts.ConvertAll(a => int.Parse(a)).ToList();
+                List<int> currentVersionNumbers = currentVersionParts.ConvertAll(a => int.Parse(a));
                 for (int i = 0; i < Math.Min(currentVersionNumbers.Count, numbers.Count); i++)
                 {
                     if (currentVersionNumbers[i] < numbers[i])

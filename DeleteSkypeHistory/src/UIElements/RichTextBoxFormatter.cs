@@ -96,9 +96,7 @@ namespace DeleteSkypeHistory.UIElements
         public static Font CreateFont(String fontName, float fontSize, FontStyle fontStyle)
         {
             // The caller owns the returned Font and is responsible for disposing it.
-            Font font = new Font(fontName, fontSize, fontStyle);
-
-            return font;
+            return new Font(fontName, fontSize, fontStyle);
         }
 
         #endregion

@@ -87,7 +87,7 @@ namespace DeleteSkypeHistory.UIElements
             this.tvTree.Nodes.Clear();
 
             // Delete all covers every contact, whatever was chosen for Delete selected before.
-            var ids = this._data.Operation == OperationType.DeleteAll ? new List<string>() : this._data.ContactsToDelete.ConvertAll(a => a.Identity).ToList();
+            var ids = this._data.Operation == OperationType.DeleteAll ? new List<string>() : this._data.ContactsToDelete.ConvertAll(a => a.Identity);
 
             // With no time filter, MinValue to MaxValue covers every timestamp. The click handler
             // passes null for the same case instead.

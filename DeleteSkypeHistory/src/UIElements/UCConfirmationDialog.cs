@@ -177,10 +177,8 @@ namespace DeleteSkypeHistory.UIElements
         {
             // Moving past this step has a side effect: it tries to close the messenger, and a
             // false result means Next does not proceed.
-            var bSuccess = SkypeManager.TryToCloseSkype(data.SkypeLogin.PhysicalPath, data.SkypeLogin.IsWin8App,
+            return SkypeManager.TryToCloseSkype(data.SkypeLogin.PhysicalPath, data.SkypeLogin.IsWin8App,
                                             ApplicationValues.Instance);
-
-            return bSuccess;
         }
 
         private void lblShowMessages_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

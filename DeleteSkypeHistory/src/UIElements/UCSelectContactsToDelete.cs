@@ -158,7 +158,7 @@ namespace DeleteSkypeHistory.UIElements
         {
             List<string> selectedContacts = (List<string>)lbContactsToDelete.DataSource;
             // Contacts already chosen are left out, and the name filter ignores case.
-            List<string> contacts = this._contactsStrings.FindAll(a => !selectedContacts.Contains(a)).ToList();
+            List<string> contacts = this._contactsStrings.FindAll(a => !selectedContacts.Contains(a));
             if (!string.IsNullOrEmpty(tbFilter.Text))
             {
                 contacts = contacts.FindAll(a => a.ToUpper().Contains(tbFilter.Text.ToUpper()));

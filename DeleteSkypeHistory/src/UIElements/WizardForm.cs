@@ -276,8 +276,7 @@ namespace DeleteSkypeHistory.UIElements
                     var inf = updater.CheckForUpdates(ApplicationValues.Instance.UpdateUrl, FileSystemHelper.GetPathToWindowsTempFolder().FullName);
                     if (inf != null && inf.IsVersionGreaterThenCurrent(inf.Version))
                     {
-                        bool isUpdated = true;
-                        isUpdated = updater.DownloadDataAndUpdateUpdater(Path.GetDirectoryName(Application.ExecutablePath), inf.UrlToUpdater);
+                        bool isUpdated = updater.DownloadDataAndUpdateUpdater(Path.GetDirectoryName(Application.ExecutablePath), inf.UrlToUpdater);
                         if (isUpdated)
                             updater.DownloadDataAndUpdateApplication(inf.UrlToApplication, Path.GetFileName(Application.ExecutablePath), "updater.exe");
                         else

@@ -17,12 +17,10 @@ namespace Core.SqlLite.Code.Commands
         public override string GetCommandScript()
         {
             // With no ColumnValues this gives "insert into T() values()".
-            var columns = GenerateCommaElements(ColumnValues.ConvertAll(a => a.ColumnName)).ToString();
-            var @params = GenerateCommaElements(ColumnValues.ConvertAll(a => a.ColumnParameter.ParameterName)).ToString();
+            var columns = GenerateCommaElements(ColumnValues.ConvertAll(a => a.ColumnName));
+            var @params = GenerateCommaElements(ColumnValues.ConvertAll(a => a.ColumnParameter.ParameterName));
 
-            var script = string.Format(DEF_INSERT_COMMAND, TableName, columns, @params);
-
-            return script;
+            return string.Format(DEF_INSERT_COMMAND, TableName, columns, @params);
         }
 
         

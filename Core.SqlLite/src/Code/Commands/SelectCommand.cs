@@ -39,8 +39,7 @@ namespace Core.SqlLite.Code.Commands
                 join.Append(string.Format(" {0} {1}  on {2} ", j.JoinText, j.JoinColumn, j.Condition));
             }
 
-            var script = string.Format(DEF_FORMAT, columnElements, TableName, join.ToString(), GenerateWhereCondition());
-            return script;
+            return string.Format(DEF_FORMAT, columnElements, TableName, join.ToString(), GenerateWhereCondition());
         }
 
         public override BaseCommand Clone()

@@ -14,9 +14,7 @@ namespace Core.SqlLite.Code.Commands
 
         public override string GetCommandScript()
         {            
-            var script = string.Format(DEF_FORMAT, TableName)+GenerateUpdateElements(ColumnValues)+GenerateWhereCondition();
-            
-            return script;
+            return string.Format(DEF_FORMAT, TableName)+GenerateUpdateElements(ColumnValues)+GenerateWhereCondition();
         }
 
         public override BaseCommand Clone()

@@ -33,8 +33,7 @@ namespace Core.SqlLite.Code.Commands
 
         public override string ConditionStringWithoutConditionType()
         {                        
-            var result = string.Format(DEF_FORMAT, Column, Operation, ValueParameter.ParameterName);
-            return result;
+            return string.Format(DEF_FORMAT, Column, Operation, ValueParameter.ParameterName);
         }
 
         public override BaseWhereCondition Clone()
