@@ -150,12 +150,12 @@ namespace DeleteSkypeHistory.Tests
 
             public bool[] IsGreater(string[] versions)
             {
-                return versions.Select(a => new UpdaterInfo("u", "a", a).IsVersionGreaterThenCurrent(a)).ToArray();
+                return versions.Select(a => new UpdaterInfo("u", "a", a).IsVersionGreaterThanCurrent(a)).ToArray();
             }
         }
 
         [Fact]
-        public void IsVersionGreaterThenCurrent_ComparesWithTheRunningVersion()
+        public void IsVersionGreaterThanCurrent_ComparesWithTheRunningVersion()
         {
             // In a domain without the test host as entry assembly the running version is a plain x.x.x.x, as the program's is.
             var domain = AppDomain.CreateDomain("version", null, AppDomain.CurrentDomain.SetupInformation);

@@ -45,7 +45,7 @@ namespace Core.DataObjects
         /// </summary>
         /// <param name="version">version informed</param>
         /// <returns>true if the informed version is newer, false if not</returns>
-        public bool IsVersionGreaterThenCurrent(string version)
+        public bool IsVersionGreaterThanCurrent(string version)
         {
             // Every dot-separated part of both this value and the argument must parse as an int,
             // otherwise the catch below leaves the result false.

@@ -274,7 +274,7 @@ namespace DeleteSkypeHistory.UIElements
                 {
                     UpdaterManager updater = new UpdaterManager();
                     var inf = updater.CheckForUpdates(ApplicationValues.Instance.UpdateUrl, FileSystemHelper.GetPathToWindowsTempFolder().FullName);
-                    if (inf != null && inf.IsVersionGreaterThenCurrent(inf.Version))
+                    if (inf != null && inf.IsVersionGreaterThanCurrent(inf.Version))
                     {
                         bool isUpdated = updater.DownloadDataAndUpdateUpdater(Path.GetDirectoryName(Application.ExecutablePath), inf.UrlToUpdater);
                         if (isUpdated)
