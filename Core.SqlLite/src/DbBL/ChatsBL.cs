@@ -89,11 +89,11 @@ namespace Core.SqlLite.DbBL
             command.WhereConditions.Add(new WhereCondition(WhereConditionType.And, DEF_ID_COLUMN, "=", 0));
             ColumnValue stateDataColumnValue = null;
 
-            foreach (DataRow messageRow in chatTable.Rows)
+            foreach (DataRow chatRow in chatTable.Rows)
             {
                 // The cast throws when state_data is DBNull, so every row is expected to hold a
                 // blob.
-                byte[] value = (byte[])messageRow[DEF_STATE_DATA_COLUMN];
+                byte[] value = (byte[])chatRow[DEF_STATE_DATA_COLUMN];
 
                 if (value.Length == 12)
                 {
@@ -102,7 +102,7 @@ namespace Core.SqlLite.DbBL
                     stateDataColumnValue = new ColumnValue(DEF_STATE_DATA_COLUMN, value);
                     command.ColumnValues.Add(stateDataColumnValue);
                 }
-                ((command.WhereConditions.First(a => a.Column == DEF_ID_COLUMN)) as WhereCondition).ValueParameter.Value = messageRow[DEF_ID_COLUMN];
+                ((command.WhereConditions.First(a => a.Column == DEF_ID_COLUMN)) as WhereCondition).ValueParameter.Value = chatRow[DEF_ID_COLUMN];
                 //update 
                 DbContext.ExecuteNonSelectCommand(account.PhysicalPath, command);
                 // The state_data value is removed after each update so a row with another blob

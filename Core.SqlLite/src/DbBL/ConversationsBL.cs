@@ -204,15 +204,15 @@ namespace Core.SqlLite.DbBL
             command.WhereConditions.Add(new WhereCondition(WhereConditionType.And,
                     DEF_ID_COLUMN, "=", convoId));
 
-            DataTable convoRow = DbContext.ExecuteSelectCommand(account.PhysicalPath, command);
+            DataTable convoRows = DbContext.ExecuteSelectCommand(account.PhysicalPath, command);
 
             ConversationDO convodo = null;
 
-            if (convoRow.Rows.Count > 0)
+            if (convoRows.Rows.Count > 0)
             {
-                convodo = new ConversationDO((long)convoRow.Rows[0][DEF_ID_COLUMN],
-                    account.LoginName, convoRow.Rows[0][DEF_IDENTITY_COLUMN].ToString(),
-                    convoRow.Rows[0][DEF_DISPLAY_NAME_COLUMN].ToString(), Convert.ToByte(convoRow.Rows[0][DEF_TYPE_COLUMN]));
+                convodo = new ConversationDO((long)convoRows.Rows[0][DEF_ID_COLUMN],
+                    account.LoginName, convoRows.Rows[0][DEF_IDENTITY_COLUMN].ToString(),
+                    convoRows.Rows[0][DEF_DISPLAY_NAME_COLUMN].ToString(), Convert.ToByte(convoRows.Rows[0][DEF_TYPE_COLUMN]));
             }
 
             return convodo;
