@@ -98,6 +98,8 @@ namespace DeleteSkypeHistory.Tests
                 var closing = new Thread(() => updater.DownloadDataAndUpdateApplication(site.Url + "app.exe", "DeleteSkypeHistory.exe", "updater.exe"));
                 closing.Start();
                 closing.Join();
+                // The exit leaves a quit message behind; take it here, or it closes the next dialog that a test shows.
+                Application.DoEvents();
 
                 for (int i = 0; i < 200 && !File.Exists(argsFile); i++)
                     Thread.Sleep(50);
