@@ -162,6 +162,8 @@ namespace DeleteSkypeHistory.Tests
         {
             using (var box = new Sandbox())
             {
+                // The sample's first message to Alice is ten minutes old; read the clock with the profile, not a minute later.
+                var sent = DateTime.Now.AddMinutes(-10);
                 box.MakeProfile();
                 var wizard = start();
                 // Contacts chosen for Delete selected before Delete all is picked narrow nothing.
@@ -195,9 +197,9 @@ namespace DeleteSkypeHistory.Tests
                 Assert.Equal(new[] { "Alice Smith(alice.smith)", "Bob Jones(bob.jones)", "Chats with no messages" }, tree);
                 Assert.Equal(new[] { "Weekend plans" }, groups);
                 Assert.Equal(new[] { "Carol White(carol.white)", "Dave Stranger(dave.stranger)" }, empty);
-                Assert.Equal(DateTime.Now.AddMinutes(-10).ToLongDateString(), grid[0][1]);
+                Assert.Equal(sent.ToLongDateString(), grid[0][1]);
                 Assert.Null(grid[0][0]);
-                Assert.Equal(new[] { "Alice Smith", "Can you send me the photos?", DateTime.Now.AddMinutes(-10).ToShortTimeString() }, grid[1]);
+                Assert.Equal(new[] { "Alice Smith", "Can you send me the photos?", sent.ToShortTimeString() }, grid[1]);
                 Assert.Equal("Sample Owner", grid[2][0]);
                 Assert.Equal(4, grid.Length);
                 Assert.Equal(grid, again);
